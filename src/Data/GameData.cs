@@ -1,0 +1,7 @@
+namespace Data
+{
+    public class GameData
+    {
+        public string key;
+    }
+}

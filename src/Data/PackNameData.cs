@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Data
+{
+    public class PackNameData
+    {
+        public List<string> names;
+    }
+}

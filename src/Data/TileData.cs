@@ -1,0 +1,7 @@
+namespace Data
+{
+    public class TileData
+    {
+        public int type, life, moveRange, rotDir;
+    }
+}
