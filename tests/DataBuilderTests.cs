@@ -114,6 +114,7 @@ public class DataBuilderTests
         foreach (object value in new object[] { root.gameData, level, root.pack, root.packName, root, level.tiles[0] })
         {
             var saved = Save(value);
+            Assert.NotEmpty(saved);
             var loaded = Load(saved, null, value.GetType());
             Assert.IsType(value.GetType(), loaded);
             Assert.Equal(saved, Save(loaded));
