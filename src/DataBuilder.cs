@@ -112,9 +112,9 @@
                         var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Each element starts from null, so every tile is a new instance and never
                         // merges into an existing one.
-                        var tmp = Read((global::Data.TileData)null, source);
+                        var tile = Read((global::Data.TileData)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(tok, source);
-                        list.Add(tmp);
+                        list.Add(tile);
                     }
                 }
                     while (source.TryReadFieldHeader(field));
@@ -183,9 +183,9 @@
                     {
                     {
                         var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var tmp = Read((global::Data.LevelData)null, source);
+                        var level = Read((global::Data.LevelData)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(tok, source);
-                        list.Add(tmp);
+                        list.Add(level);
                     }
                 }
                     while (source.TryReadFieldHeader(field));
